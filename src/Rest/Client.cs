@@ -195,9 +195,9 @@ namespace Client.Rest
             }
             request.AddQueryParameter("type", type);
 
-            // Fire and forget: the response and any failure are ignored, so ranking never blocks
-            // or fails the caller.
-            client.ExecuteAsync(request, null);
+            // Fire and forget: the empty callback ignores the response and any failure, so ranking
+            // never blocks or fails the caller.
+            client.ExecuteAsync(request, response => { });
         }
 
         // LegalHold
@@ -330,9 +330,9 @@ namespace Client.Rest
             request.AddQueryParameter("uncPath", unc_path);
             request.AddJsonBody(entries);
            
-            // Sent asynchronously without a callback, so a failed log upload is not reported to
-            // the caller.
-            client.ExecuteAsync(request, null);
+            // Sent asynchronously with an empty callback, so a failed log upload is not reported
+            // to the caller.
+            client.ExecuteAsync(request, response => { });
         }
 
         /// <summary>
