@@ -1,0 +1,75 @@
+using DevExpress.XtraEditors;
+using DevExpress.XtraTreeList;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+using static Client.Tests.Backend;
+
+namespace Client.Tests
+{
+    /// <summary>
+    /// Job 8: handing files to a new owner from the main window, through the user search.
+    /// </summary>
+    [Collection("backend")]
+    public class OwnerJobTests
+    {
+        private readonly Backend backend;
+
+        public OwnerJobTests(Backend backend)
+        {
+            this.backend = backend;
+            backend.Messages.Clear();
+        }
+
+        /// <summary>Starts on T:\folder with its file a.txt selected, searches for the name in the domain and takes the first hit.</summary>
+        private static void HandOver(string folder, string domain, string lastName)
+        {
+            Folder(folder, "a.txt", null);
+            var main = Program.Start(@"T:\" + folder);
+            main.Show();
+            ((ListView)Field<TreeList>(main, "treeListFiles").Controls[0]).Items[0].Selected = true;
+            Modal<UserSearchForm>(() => ((ToolStripMenuItem)main.MainMenuStrip.Items[0]).DropDownItems[6].PerformClick(), form =>
+            {
+                var domains = Field<ComboBoxEdit>(form, "comboBoxDomain");
+                domains.SelectedIndex = domains.Properties.Items.Cast<Rest.NtDomain>().ToList().FindIndex(d => d.DomainName == domain);
+                Field<TextEdit>(form, "textEditLastName").Text = lastName;
+                Field<SimpleButton>(form, "buttonSearch").PerformClick();
+                ((ListView)Field<TreeList>(form, "treeListUsers").Controls[0]).Items[0].Selected = true;
+                Field<SimpleButton>(form, "buttonOk").PerformClick();
+            });
+            main.Close();
+        }
+
+        [Fact]
+        public void AFileIsHandedToAUserFoundInTheDirectory()
+        {
+            HandOver("owner", "CORP", "Mül");
+            Assert.Equal(@"CORP\mueller ist jetzt Besitzer von 1 Datei(en).", backend.Messages.Single());
+            Assert.True(backend.WaitFor(@"OWNER \\tmp\share\owner\a.txt CORP\mueller"));
+            Assert.False(Rest.Client.Instance.IsUserOwner(@"CORP\owner1", Share + @"\owner\a.txt"));
+
+            // the former owner can't hand it on again
+            Folder("owner", "a.txt", null);
+            var main = Program.Start(@"T:\owner");
+            main.Show();
+            ((ListView)Field<TreeList>(main, "treeListFiles").Controls[0]).Items[0].Selected = true;
+            ((ToolStripMenuItem)main.MainMenuStrip.Items[0]).DropDownItems[6].PerformClick();
+            main.Close();
+            Assert.Equal("Sie sind nicht Besitzer dieser Dateien:\na.txt", backend.Messages[1]);
+        }
+
+        [Fact]
+        public void AUserWithoutChangeRightIsRefused()
+        {
+            HandOver("right", "LAB", "Schm");
+            Assert.Equal(@"LAB\schmidt hat keine Änderungsrechte auf dem Laufwerk.", backend.Messages.Single());
+            Assert.True(Rest.Client.Instance.IsUserOwner(@"CORP\owner1", Share + @"\right\a.txt"));
+        }
+
+        [Fact]
+        public void ASearchWithoutCriterionGivesAnEmptyList()
+        {
+            Assert.Empty(Rest.Client.Instance.QueryUsers("", "", "", "", "", "CORP", ""));
+        }
+    }
+}
