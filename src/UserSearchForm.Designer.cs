@@ -154,9 +154,9 @@ namespace Client
             // 
             // buttonOk
             // 
-            this.buttonOk.Location = new System.Drawing.Point(462, 450);
+            this.buttonOk.Location = new System.Drawing.Point(452, 450);
             this.buttonOk.Name = "buttonOk";
-            this.buttonOk.Size = new System.Drawing.Size(70, 22);
+            this.buttonOk.Size = new System.Drawing.Size(80, 22);
             this.buttonOk.TabIndex = 9;
             this.buttonOk.Text = "Übernehmen";
             this.buttonOk.Click += new System.EventHandler(this.buttonOk_Click);

@@ -40,6 +40,11 @@ public class XtraTabControl : TabControl, ISupportInitialize
         if (index >= 0 && index < TabPages.Count)
         {
             SelectedIndex = index;
+            // Without a handle Mono changes the index but leaves the former page shown.
+            foreach (TabPage page in TabPages)
+            {
+                if (page == SelectedTab) page.Show(); else page.Hide();
+            }
             wantedPage = null;
             wantedIndex = -1;
         }
