@@ -6,6 +6,9 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using Client.Tags;
+using DevExpress.XtraTreeList;
+using DevExpress.XtraTreeList.Nodes;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -78,6 +81,26 @@ namespace Client.Tests
         {
             string path = Share + "\\" + folder + "\\" + file + ":tags";
             return File.Exists(path) ? File.ReadAllText(path).Replace("\r\n", "\n") : null;
+        }
+
+        /// <summary>Starts on T:\folder, shows the main window and selects the files.</summary>
+        public static MainForm Open(string folder, params string[] selected)
+        {
+            var main = Program.Start(@"T:\" + folder);
+            Assert.NotNull(main);
+            main.Show();
+            var tree = Field<TreeList>(main, "treeListFiles");
+            foreach (ListViewItem item in ((ListView)tree.Controls[0]).Items)
+            {
+                item.Selected = selected.Contains(((TaggableFile)tree.GetDataRecordByNode((TreeListNode)item.Tag)).Name);
+            }
+            return main;
+        }
+
+        /// <summary>Clicks the entry of the main window's menu "Bearbeiten".</summary>
+        public static void Menu(MainForm main, int index)
+        {
+            ((ToolStripMenuItem)main.MainMenuStrip.Items[0]).DropDownItems[index].PerformClick();
         }
 
         /// <summary>Reads a private field, e.g. a control of a form.</summary>

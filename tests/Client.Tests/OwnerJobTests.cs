@@ -25,10 +25,8 @@ namespace Client.Tests
         private static void HandOver(string folder, string domain, string lastName)
         {
             Folder(folder, "a.txt", null);
-            var main = Program.Start(@"T:\" + folder);
-            main.Show();
-            ((ListView)Field<TreeList>(main, "treeListFiles").Controls[0]).Items[0].Selected = true;
-            Modal<UserSearchForm>(() => ((ToolStripMenuItem)main.MainMenuStrip.Items[0]).DropDownItems[6].PerformClick(), form =>
+            var main = Open(folder, "a.txt");
+            Modal<UserSearchForm>(() => Menu(main, 6), form =>
             {
                 var domains = Field<ComboBoxEdit>(form, "comboBoxDomain");
                 domains.SelectedIndex = domains.Properties.Items.Cast<Rest.NtDomain>().ToList().FindIndex(d => d.DomainName == domain);
@@ -49,11 +47,8 @@ namespace Client.Tests
             Assert.False(Rest.Client.Instance.IsUserOwner(@"CORP\owner1", Share + @"\owner\a.txt"));
 
             // the former owner can't hand it on again
-            Folder("owner", "a.txt", null);
-            var main = Program.Start(@"T:\owner");
-            main.Show();
-            ((ListView)Field<TreeList>(main, "treeListFiles").Controls[0]).Items[0].Selected = true;
-            ((ToolStripMenuItem)main.MainMenuStrip.Items[0]).DropDownItems[6].PerformClick();
+            var main = Open("owner", "a.txt");
+            Menu(main, 6);
             main.Close();
             Assert.Equal("Sie sind nicht Besitzer dieser Dateien:\na.txt", backend.Messages[1]);
         }

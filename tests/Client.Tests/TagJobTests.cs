@@ -27,24 +27,10 @@ namespace Client.Tests
             backend.Answer = DialogResult.Yes;
         }
 
-        /// <summary>Starts on T:\folder, shows the main window and selects the files.</summary>
-        private static MainForm Open(string folder, params string[] selected)
-        {
-            var main = Program.Start(@"T:\" + folder);
-            Assert.NotNull(main);
-            main.Show();
-            var tree = Field<TreeList>(main, "treeListFiles");
-            foreach (ListViewItem item in ((ListView)tree.Controls[0]).Items)
-            {
-                item.Selected = selected.Contains(((TaggableFile)tree.GetDataRecordByNode((TreeListNode)item.Tag)).Name);
-            }
-            return main;
-        }
-
         /// <summary>Opens the tab from the main window's menu, changes it and saves.</summary>
         private static void Edit(MainForm main, EditForm.Tabs tab, System.Action<EditForm> change, string button = "buttonSave")
         {
-            Modal<EditForm>(() => ((ToolStripMenuItem)main.MainMenuStrip.Items[0]).DropDownItems[(int)tab].PerformClick(), form =>
+            Modal<EditForm>(() => Menu(main, (int)tab), form =>
             {
                 change(form);
                 Field<SimpleButton>(form, button).PerformClick();
