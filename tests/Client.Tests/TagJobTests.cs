@@ -1,7 +1,6 @@
 using Client.Tags;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList;
-using DevExpress.XtraTreeList.Nodes;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
