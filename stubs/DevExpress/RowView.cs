@@ -181,7 +181,7 @@ internal class RowView : ListView
             r = new Rectangle(x, r.Y, Math.Max(0, r.X + Columns[0].Width - x), r.Height);
         }
         Color color = !row.Enabled ? SystemColors.GrayText : selected ? SystemColors.HighlightText : ForeColor;
-        TextRenderer.DrawText(g, row.Text(e.ColumnIndex), Font, r, color,
+        TextRenderer.DrawText(g, row.Text(e.ColumnIndex)?.Replace("\r\n", " ").Replace('\n', ' '), Font, r, color,
             TextFormatFlags.VerticalCenter | TextFormatFlags.SingleLine | TextFormatFlags.EndEllipsis | TextFormatFlags.NoPrefix);
     }
 }

@@ -66,6 +66,19 @@ public class LabelControl : LinkLabel
         });
         Links.Clear();
         links.ForEach(link => Links.Add(link));
+        Height = Height;
+    }
+
+    // Mono draws no text in a box lower than one line; Vertical keeps the width and grows to the wrapped text.
+    protected override void SetBoundsCore(int x, int y, int width, int height, BoundsSpecified specified)
+    {
+        if (!AutoSize)
+        {
+            height = autoSizeMode == LabelAutoSizeMode.Vertical
+                ? TextRenderer.MeasureText(base.Text, Font, new Size(width, 0), TextFormatFlags.WordBreak).Height
+                : Math.Max(height, TextRenderer.MeasureText(base.Text, Font).Height);
+        }
+        base.SetBoundsCore(x, y, width, height, specified);
     }
 }
 
