@@ -66,7 +66,7 @@ public class LabelControl : LinkLabel
         });
         Links.Clear();
         links.ForEach(link => Links.Add(link));
-        Height = Height;
+        Height = Height; // lets SetBoundsCore fit the height to the new text
     }
 
     // Mono draws no text in a box lower than one line; Vertical keeps the width and grows to the wrapped text.
