@@ -116,9 +116,9 @@ namespace Client
                     {
                         if (firstFile.Storage.Equals(node.GetValue(treeListColumn) as KSUEntry))
                         {
-                            if (node.RootNode != null)
+                            for (var parent = node.ParentNode; parent != null; parent = parent.ParentNode)
                             {
-                                node.RootNode.Expanded = true;
+                                parent.Expanded = true;
                             }
                             node.Checked = true;
                             if (!bTab.HasValue)

@@ -34,8 +34,8 @@ public class TreeListNode : IRow
 
     public bool Expanded { get => expanded; set { expanded = value; owner.Rebuild(); } }
 
-    // The top-level node above this one (itself at the top).
-    public TreeListNode RootNode => parent == null ? this : parent.RootNode;
+    // The node one level up (null at the top).
+    public TreeListNode ParentNode => parent;
 
     object IRow.Key => record ?? this;
     int IRow.Level => parent == null ? 0 : ((IRow)parent).Level + 1;
