@@ -293,6 +293,7 @@ namespace Client
             writeWorker.DoWork += new DoWorkEventHandler(WriteFileTags);
             writeWorker.WorkerReportsProgress = true;
             writeWorker.ProgressChanged += new ProgressChangedEventHandler(writeWorker_ProgressChanged);
+            writeWorker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(writeWorker_RunWorkerCompleted);
             writeWorker.RunWorkerAsync();
 
             // wir sperren die Buttons, bis der Worker fertig ist
@@ -308,10 +309,48 @@ namespace Client
         }
 
 
+        // Ein Fehler beim Speichern bricht den Worker ab: bisherige Änderungen protokollieren, Buttons freigeben und melden
+        void writeWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            if (e.Error == null)
+            {
+                return;
+            }
+            Client.Log.Logger.Instance.End();
+            this.buttonSave.Enabled = true;
+            this.buttonAbort.Enabled = true;
+            progressBarWorker.Visible = false;
+            Client.Dialog.Show("Die Tags konnten nicht gespeichert werden:\n" + e.Error.Message, "Fehler", MessageBoxButtons.OK, MessageBoxIcon.Error);
+        }
+
+
         private void WriteFileTags(object sender, DoWorkEventArgs e)
         {
             double processed = 0;
             Int32 count = selectedFiles.Count;
+
+            // Die Steuerelemente nur im UI-Thread lesen, einmal für alle Dateien
+            KSUEntry checkedKsu = null;
+            ClassificationEntry classification = null;
+            List<ProjectEntry> checkedProjects = null;
+            string freetext = null;
+            List<LegalHoldValue> checked_lh = new List<LegalHoldValue>();
+            this.Invoke((Action)delegate ()
+            {
+                if (ksuTagsTreeList.GetAllCheckedNodes().Count > 0)
+                {
+                    checkedKsu = ksuTagsTreeList.GetAllCheckedNodes()[0].GetValue(treeListColumn) as KSUEntry;
+                }
+                classification = radioGroupClassification.EditValue as ClassificationEntry;
+                checkedProjects = checkedListBoxProject.CheckedItems.Cast<DevExpress.XtraEditors.Controls.CheckedListBoxItem>()
+                    .Select((DevExpress.XtraEditors.Controls.CheckedListBoxItem i) => { return i.Value as ProjectEntry; }).ToList();
+                freetext = memoEditFreetext.Text;
+                if (checkBoxLegalHold.Checked)
+                {
+                    checked_lh.AddRange(checkedListBoxLegalHold.Properties.Items.Where((DevExpress.XtraEditors.Controls.CheckedListBoxItem i) => { return i.CheckState == CheckState.Checked; })
+                        .Select((DevExpress.XtraEditors.Controls.CheckedListBoxItem i) => { return i.Value as LegalHoldValue; }));
+                }
+            });
 
             Client.Log.Logger.Instance.Begin(uncPath);
 
@@ -332,14 +371,7 @@ namespace Client
                 {
                     Client.Tags.KSUEntry oldTag = file.Storage;
 
-                    if (ksuTagsTreeList.GetAllCheckedNodes().Count > 0)
-                    {
-                        file.Storage = ksuTagsTreeList.GetAllCheckedNodes()[0].GetValue(treeListColumn) as KSUEntry;
-                    }
-                    else
-                    {
-                        file.Storage = null;
-                    }
+                    file.Storage = checkedKsu;
 
                     if (oldTag == null && file.Storage != null)
                     {
@@ -360,17 +392,16 @@ namespace Client
                 }
 
                 // Classification Tags holen
-                if (classificationChanged && (radioGroupClassification.EditValue as ClassificationEntry).Enabled)
+                if (classificationChanged && classification.Enabled)
                 {
-                    file.Classification = radioGroupClassification.EditValue as ClassificationEntry;
+                    file.Classification = classification;
                 }
 
                 // Project Tags holen
                 if (projectsChanged == true)
                 {
                     List<ProjectEntry> oldTags = file.Projects.ValueList;
-                    List<ProjectEntry> newTags = checkedListBoxProject.CheckedItems.Cast<DevExpress.XtraEditors.Controls.CheckedListBoxItem>()
-                        .Select((DevExpress.XtraEditors.Controls.CheckedListBoxItem i) => { return i.Value as ProjectEntry; }).ToList();
+                    List<ProjectEntry> newTags = checkedProjects.ToList();
 
                     file.Projects = new ProjectTag(newTags);
 
@@ -394,19 +425,13 @@ namespace Client
                 // Freetext holen
                 if (textChanged == true)
                 {
-                    file.Freetext = memoEditFreetext.Text;
+                    file.Freetext = freetext;
                 }
 
                 // Legal Hold holen
                 if (legalHoldChanged == true)
                 {
-                    List<LegalHoldValue> checked_lh = new List<LegalHoldValue>();
-                    if (checkBoxLegalHold.Checked)
-                    {
-                        checked_lh.AddRange(checkedListBoxLegalHold.Properties.Items.Where((DevExpress.XtraEditors.Controls.CheckedListBoxItem i) => { return i.CheckState == CheckState.Checked; })
-                            .Select((DevExpress.XtraEditors.Controls.CheckedListBoxItem i) => { return i.Value as LegalHoldValue; }));
-                    }
-                    file.LegalHolds = new LegalHoldTag(checked_lh);
+                    file.LegalHolds = new LegalHoldTag(checked_lh.ToList());
                 }
 
                 file.Save(rootDirNode);

@@ -191,6 +191,31 @@ namespace Client.Tests
         }
 
         [Fact]
+        public void AFailedSaveIsReportedAndCanBeRepeated()
+        {
+            Folder("busy", "a.txt", "text=Alt");
+            var main = Open("busy", "a.txt");
+            Edit(main, EditForm.Tabs.Text, form =>
+            {
+                Field<MemoEdit>(form, "memoEditFreetext").Text = "Neu";
+                // another program reads the tag stream and lets nobody write it meanwhile
+                using (new FileStream(Share + @"\busy\a.txt:tags", FileMode.Open, FileAccess.Read, FileShare.Read))
+                {
+                    Field<SimpleButton>(form, "buttonSave").PerformClick();
+                    for (int i = 0; i < 100 && backend.Messages.Count == 0; ++i)
+                    {
+                        Application.DoEvents();
+                        System.Threading.Thread.Sleep(100);
+                    }
+                }
+                Assert.StartsWith("Die Tags konnten nicht gespeichert werden:", backend.Messages.Single());
+                Assert.True(Field<SimpleButton>(form, "buttonSave").Enabled);
+            });
+            main.Close();
+            Assert.Equal("text=Neu\n", StoredTags("busy", "a.txt"));
+        }
+
+        [Fact]
         public void StartIsRefusedWithAMessage()
         {
             Assert.Null(Program.Start(@"Q:\"));
