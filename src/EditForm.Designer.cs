@@ -57,7 +57,7 @@ namespace Client
             this.toolTipControllerTreeList = new DevExpress.Utils.ToolTipController(this.components);
             this.toolTipControllerFavList = new DevExpress.Utils.ToolTipController(this.components);
             this.tabLegalHold = new DevExpress.XtraTab.XtraTabPage();
-            this.checkedListBoxLegalHold = new DevExpress.XtraEditors.CheckedComboBoxEdit();
+            this.checkedComboBoxLegalHold = new DevExpress.XtraEditors.CheckedComboBoxEdit();
             this.checkBoxLegalHold = new DevExpress.XtraEditors.CheckEdit();
             DevExpress.XtraEditors.PanelControl panelControlButtons = new DevExpress.XtraEditors.PanelControl();
             DevExpress.XtraEditors.LabelControl labelControl1 = new DevExpress.XtraEditors.LabelControl();
@@ -81,7 +81,7 @@ namespace Client
             this.tabFreetext.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.memoEditFreetext.Properties)).BeginInit();
             this.tabLegalHold.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.checkedListBoxLegalHold.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.checkedComboBoxLegalHold.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.checkBoxLegalHold.Properties)).BeginInit();
             this.SuspendLayout();
             // 
@@ -393,7 +393,7 @@ namespace Client
             // 
             // tabLegalHold
             // 
-            this.tabLegalHold.Controls.Add(this.checkedListBoxLegalHold);
+            this.tabLegalHold.Controls.Add(this.checkedComboBoxLegalHold);
             this.tabLegalHold.Controls.Add(this.checkBoxLegalHold);
             this.tabLegalHold.Controls.Add(labelControl2);
             this.tabLegalHold.Margin = new System.Windows.Forms.Padding(2, 3, 2, 3);
@@ -401,20 +401,20 @@ namespace Client
             this.tabLegalHold.Size = new System.Drawing.Size(458, 339);
             this.tabLegalHold.Text = "Legal Hold";
             // 
-            // checkedListBoxLegalHold
+            // checkedComboBoxLegalHold
             // 
-            this.checkedListBoxLegalHold.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
+            this.checkedComboBoxLegalHold.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
             | System.Windows.Forms.AnchorStyles.Right)));
-            this.checkedListBoxLegalHold.Enabled = false;
-            this.checkedListBoxLegalHold.Location = new System.Drawing.Point(30, 87);
-            this.checkedListBoxLegalHold.Name = "checkedListBoxLegalHold";
-            this.checkedListBoxLegalHold.Properties.AllowMultiSelect = true;
-            this.checkedListBoxLegalHold.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            this.checkedComboBoxLegalHold.Enabled = false;
+            this.checkedComboBoxLegalHold.Location = new System.Drawing.Point(30, 87);
+            this.checkedComboBoxLegalHold.Name = "checkedComboBoxLegalHold";
+            this.checkedComboBoxLegalHold.Properties.AllowMultiSelect = true;
+            this.checkedComboBoxLegalHold.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
-            this.checkedListBoxLegalHold.Properties.SelectAllItemVisible = false;
-            this.checkedListBoxLegalHold.Size = new System.Drawing.Size(414, 20);
-            this.checkedListBoxLegalHold.TabIndex = 6;
-            this.checkedListBoxLegalHold.EditValueChanged += new System.EventHandler(this.CheckedListBoxLegalHold_EditValueChanged);
+            this.checkedComboBoxLegalHold.Properties.SelectAllItemVisible = false;
+            this.checkedComboBoxLegalHold.Size = new System.Drawing.Size(414, 20);
+            this.checkedComboBoxLegalHold.TabIndex = 6;
+            this.checkedComboBoxLegalHold.EditValueChanged += new System.EventHandler(this.checkedComboBoxLegalHold_EditValueChanged);
             // 
             // checkBoxLegalHold
             // 
@@ -467,7 +467,7 @@ namespace Client
             this.tabFreetext.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.memoEditFreetext.Properties)).EndInit();
             this.tabLegalHold.ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)(this.checkedListBoxLegalHold.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.checkedComboBoxLegalHold.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.checkBoxLegalHold.Properties)).EndInit();
             this.ResumeLayout(false);
 
@@ -502,10 +502,6 @@ namespace Client
         private DevExpress.XtraEditors.ProgressBarControl progressBarWorker;
         private DevExpress.XtraTab.XtraTabPage tabLegalHold;
         private DevExpress.XtraEditors.CheckEdit checkBoxLegalHold;
-        /// <summary>
-        /// Despite its name this is a CheckedComboBoxEdit, so its items are reached through
-        /// Properties.Items rather than Items.
-        /// </summary>
-        private DevExpress.XtraEditors.CheckedComboBoxEdit checkedListBoxLegalHold;
+        private DevExpress.XtraEditors.CheckedComboBoxEdit checkedComboBoxLegalHold;
     }
 }

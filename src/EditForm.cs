@@ -55,7 +55,7 @@ namespace Client
                 radioGroupClassification.Properties.Items.Add(new DevExpress.XtraEditors.Controls.RadioGroupItem(entry, entry.Value, entry.Enabled));
             }
 
-            checkedListBoxLegalHold.Properties.Items.AddRange(TagProvider.Instance.LegalHoldValues.ToArray());
+            checkedComboBoxLegalHold.Properties.Items.AddRange(TagProvider.Instance.LegalHoldValues.ToArray());
         }
 
         // Adds a KSU entry to the table and the favorites if favorite == true
@@ -175,17 +175,17 @@ namespace Client
             int index = 0;
             do
             {
-                index = checkedListBoxLegalHold.FindItem(index, true, (DevExpress.XtraEditors.ListBoxFindItemArgs i) =>
+                index = checkedComboBoxLegalHold.FindItem(index, true, (DevExpress.XtraEditors.ListBoxFindItemArgs i) =>
                 {
                     i.IsFound = (i.ItemValue as LegalHoldValue).Temporary;
                 });
                 if (index != -1)
                 {
-                    checkedListBoxLegalHold.Properties.Items.RemoveAt(index);
+                    checkedComboBoxLegalHold.Properties.Items.RemoveAt(index);
                 }
             } while (index != -1);
 
-            foreach (DevExpress.XtraEditors.Controls.CheckedListBoxItem item in checkedListBoxLegalHold.Properties.Items)
+            foreach (DevExpress.XtraEditors.Controls.CheckedListBoxItem item in checkedComboBoxLegalHold.Properties.Items)
             {
                 item.CheckState = CheckState.Unchecked;
             }
@@ -197,17 +197,17 @@ namespace Client
             {
                 foreach (LegalHoldValue value in firstFile.LegalHolds.ValueList)
                 {
-                    int item_index = checkedListBoxLegalHold.FindItem(0, true, (DevExpress.XtraEditors.ListBoxFindItemArgs i) =>
+                    int item_index = checkedComboBoxLegalHold.FindItem(0, true, (DevExpress.XtraEditors.ListBoxFindItemArgs i) =>
                     {
                         i.IsFound = (i.ItemValue as LegalHoldValue).Id == value.Id;
                     });
                     if (item_index == -1)
                     {
-                        checkedListBoxLegalHold.Properties.Items.Add(value, CheckState.Checked);
+                        checkedComboBoxLegalHold.Properties.Items.Add(value, CheckState.Checked);
                     }
                     else
                     {
-                        checkedListBoxLegalHold.Properties.Items[item_index].CheckState = CheckState.Checked;
+                        checkedComboBoxLegalHold.Properties.Items[item_index].CheckState = CheckState.Checked;
                     }
                 }
             }
@@ -347,7 +347,7 @@ namespace Client
                 freetext = memoEditFreetext.Text;
                 if (checkBoxLegalHold.Checked)
                 {
-                    checked_lh.AddRange(checkedListBoxLegalHold.Properties.Items.Where((DevExpress.XtraEditors.Controls.CheckedListBoxItem i) => { return i.CheckState == CheckState.Checked; })
+                    checked_lh.AddRange(checkedComboBoxLegalHold.Properties.Items.Where((DevExpress.XtraEditors.Controls.CheckedListBoxItem i) => { return i.CheckState == CheckState.Checked; })
                         .Select((DevExpress.XtraEditors.Controls.CheckedListBoxItem i) => { return i.Value as LegalHoldValue; }));
                 }
             });
@@ -559,12 +559,12 @@ namespace Client
         private void checkBoxLegalHold_CheckedChanged(object sender, EventArgs e)
         {
             // enable and disable legal hold selection
-            this.checkedListBoxLegalHold.Enabled = this.checkBoxLegalHold.Checked;
+            this.checkedComboBoxLegalHold.Enabled = this.checkBoxLegalHold.Checked;
 
             // if legal hold is checked, allow saving only with a selected legal hold
             if (this.checkBoxLegalHold.Checked == true)
             {
-                CheckedListBoxLegalHold_EditValueChanged(sender, e);
+                checkedComboBoxLegalHold_EditValueChanged(sender, e);
             }
             else
             {
@@ -575,10 +575,10 @@ namespace Client
         }
 
 
-        private void CheckedListBoxLegalHold_EditValueChanged(object sender, EventArgs e)
+        private void checkedComboBoxLegalHold_EditValueChanged(object sender, EventArgs e)
         {
             // allow save if any legal hold is checked
-            this.buttonSave.Enabled = this.checkedListBoxLegalHold.Properties.GetItems().Any(
+            this.buttonSave.Enabled = this.checkedComboBoxLegalHold.Properties.GetItems().Any(
                 (DevExpress.XtraEditors.Controls.CheckedListBoxItem i) => { return i.CheckState == CheckState.Checked; });
 
             legalHoldChanged = true;

@@ -142,7 +142,7 @@ namespace Client.Tests
             var main = Open("hold", "a.txt");
             Edit(main, EditForm.Tabs.LegalHold, form =>
             {
-                var tickets = Field<CheckedComboBoxEdit>(form, "checkedListBoxLegalHold");
+                var tickets = Field<CheckedComboBoxEdit>(form, "checkedComboBoxLegalHold");
                 Assert.False(tickets.Enabled);
                 Field<CheckEdit>(form, "checkBoxLegalHold").Checked = true;
                 Assert.True(tickets.Enabled);
