@@ -104,11 +104,11 @@ namespace Client
             var firstFile = selectedFiles.Count == 1 ? selectedFiles[0] : null;
             if (firstFile?.Storage != null)
             {
-                bool? bTab = null;
+                bool? showFavorites = null;
                 if (firstFile.Storage.Id == -1)
                 {
                     ksuTagsTreeList.AppendNode(new[] { firstFile.Storage }, null, CheckState.Checked);
-                    bTab = false;
+                    showFavorites = false;
                 }
                 else
                 {
@@ -121,22 +121,22 @@ namespace Client
                                 parent.Expanded = true;
                             }
                             node.Checked = true;
-                            if (!bTab.HasValue)
+                            if (!showFavorites.HasValue)
                             {
-                                bTab = false;
+                                showFavorites = false;
                             }
                             if (firstFile.Storage.Favorite)
                             {
-                                bTab = true;
+                                showFavorites = true;
                                 SetFavoriteKsuEntryChecked(firstFile.Storage, true);
                             }
                             break;
                         }
                     }
                 }
-                if (bTab.HasValue)
+                if (showFavorites.HasValue)
                 {
-                    tagsTabControl.SelectedTabPageIndex = bTab.Value ? 0 : 1;
+                    tagsTabControl.SelectedTabPageIndex = showFavorites.Value ? 0 : 1;
                 }
             }
             if (firstFile?.Classification != null)
@@ -445,15 +445,14 @@ namespace Client
             // ganz am Schluss noch den Dateibaum aktualisieren und die Buttons wieder freigeben
             if (this.InvokeRequired)
             {
-                Action dele = delegate ()
+                this.Invoke((Action)delegate ()
                 {
                     mainViewTreeList.RefreshDataSource();
                     this.buttonSave.Enabled = true;
                     this.buttonAbort.Enabled = true;
                     progressBarWorker.Visible = false;
                     CloseForm();
-                };
-                this.Invoke(dele);
+                });
             }
         }
 
