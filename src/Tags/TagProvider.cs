@@ -31,7 +31,7 @@ namespace Client.Tags
         public List<KSUEntry> KsuEntries { get; private set; }
 
         /// <summary>
-        /// Vertragsnamen-Tags.
+        /// Vertraulichkeits-Tags.
         /// </summary>
         public List<ClassificationEntry> ClassificationEntries { get; private set; }
 
@@ -94,7 +94,7 @@ namespace Client.Tags
         }
 
         /// <summary>
-        /// Findet einen Tageintrag in den Vertragsnamen anhand einer Zeichenkette.
+        /// Findet einen Tageintrag in den Vertraulichkeitsstufen anhand einer Zeichenkette.
         /// </summary>
         /// <param name="value">Zeichenkette</param>
         /// <returns>Gefundenen ClassificationEntry oder <c>null</c>.</returns>
