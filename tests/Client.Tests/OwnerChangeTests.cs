@@ -8,14 +8,14 @@ using static Client.Tests.Backend;
 namespace Client.Tests
 {
     /// <summary>
-    /// Job 8: handing files to a new owner from the main window, through the user search.
+    /// Handing files to a new owner from the main window, through the user search.
     /// </summary>
     [Collection("backend")]
-    public class OwnerJobTests
+    public class OwnerChangeTests
     {
         private readonly Backend backend;
 
-        public OwnerJobTests(Backend backend)
+        public OwnerChangeTests(Backend backend)
         {
             this.backend = backend;
             backend.Messages.Clear();

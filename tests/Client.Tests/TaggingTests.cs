@@ -11,15 +11,15 @@ using static Client.Tests.Backend;
 namespace Client.Tests
 {
     /// <summary>
-    /// Jobs 1 to 7: the start on drive T: (\\tmp\share), then each tab of EditForm opened from the
+    /// The start on drive T: (\\tmp\share), then each tab of EditForm opened from the
     /// main window's menu, changed and saved.
     /// </summary>
     [Collection("backend")]
-    public class TagJobTests
+    public class TaggingTests
     {
         private readonly Backend backend;
 
-        public TagJobTests(Backend backend)
+        public TaggingTests(Backend backend)
         {
             this.backend = backend;
             backend.Messages.Clear();
